@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class CarGameplay : MonoBehaviour {
+
+    [SerializeField]
+    private GameObject[] fadeObjects;
+
+    /// <summary>
+    /// Shows the car's objects in car mode (true) and hides them in plane mode (false).
+    /// </summary>
+    public void _fadeObjectInOut(bool fadeIn)
+    {
+        foreach (GameObject fadeObject in fadeObjects)
+            fadeObject.SetActive(fadeIn);
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class CarSelection : MonoBehaviour {
+
+    // The selected car, 1 to 3.
+    public static int carNumber = 1;
+}
