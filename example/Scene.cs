@@ -8,7 +8,7 @@ using UnityStandardAssets.Vehicles.Car;
 public class Scene
 {
     public GameObject player, headlights, moreTimePanel, message;
-    public GameObject[] shopButtons = new GameObject[3];
+    public GameObject[] controls, shopButtons = new GameObject[3];
     public GamePlay gamePlay;
     public Mcontroll control;
     public EasyJoystick joystick;
@@ -55,7 +55,8 @@ public class Scene
         control = game.AddComponent<Mcontroll>();
         Set(control, "controlSwap", swap);
         Set(control, "speedoMeter", speedometer);
-        Set(control, "gameControl", new[] { new GameObject("Accelerator"), new GameObject("Reverse"), throttle.gameObject, new GameObject("Brake") });
+        controls = new[] { new GameObject("Accelerator"), new GameObject("Reverse"), throttle.gameObject, new GameObject("Brake") };
+        Set(control, "gameControl", controls);
         joystick = Make<EasyJoystick>("Move_Turn_Joystick");
 
         timerText = Make<Text>("Timer");

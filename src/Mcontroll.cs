@@ -185,12 +185,13 @@ public class Mcontroll : MonoBehaviour {
     public void LeftDown(BaseEventData eventData)
     {
         steerangle = -1;
+        updateInput();
     }
 
     public void LeftUp(BaseEventData eventData)
     {
         steerangle = 0;
-
+        updateInput();
     }
 
     /// <summary>
@@ -200,6 +201,7 @@ public class Mcontroll : MonoBehaviour {
     public void RightDown(BaseEventData eventData)
     {
         steerangle = 1;
+        updateInput();
     }
     public void BrakeDown(BaseEventData eventData)
     {

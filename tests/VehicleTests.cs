@@ -23,6 +23,12 @@ public class VehicleTests : SceneTest
         Assert.Equal(1, car.handbrake);
         scene.control.BrakeUp(null);
         Assert.Equal(0, car.handbrake);
+        scene.control.LeftDown(null);
+        Assert.Equal(-1, car.steerangle);
+        scene.control.RightDown(null);
+        Assert.Equal(1, car.steerangle);
+        scene.control.LeftUp(null);
+        Assert.Equal(0, car.steerangle);
 
         scene.joystick.Move(new Vector2(0.4f, 0));
         Assert.Equal(0.4f, car.steerangle);
