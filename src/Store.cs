@@ -91,11 +91,6 @@ public class Store : MonoBehaviour {
 			currentShope = itemNumber;
                 currentItemLevel[currentShope-1].value = PlayerPrefs.GetInt(currentPlayer+"_shope_"+currentShope+"_"+1);
 
-            // This runs the purchase once per entry in shopButton, so with enough coins one click
-            // can buy several levels in a row.
-            for (int i=1;i<=shopButton.Length; i++)
-            {
-
                 // The price is read at the current level before the level is raised, so the player
                 // pays for the level being left.
                 if (priceList[currentPlayer-1][(int)currentItemLevel[currentShope - 1].value -1] <= totalCoins)
@@ -116,7 +111,6 @@ public class Store : MonoBehaviour {
                     Debug.Log("You have insufficent coin");
                     StartCoroutine(messageState(InsufficentMessage));
                 }
-            }
 
 
 		} else if (objName [0] == "shopeItem") {
