@@ -12,7 +12,7 @@ public class timer : MonoBehaviour
     private int hou;
     public float _timer;
     /// <summary>
-    /// timeLeft is static, so its value carries across scenes unless other code resets it.
+    /// timeLeft is static; Start sets it from _timer, the level's time, in each scene.
     /// </summary>
     public static float timeLeft;
     public static float currentLevel;
@@ -25,6 +25,7 @@ public class timer : MonoBehaviour
         sec = 0f;
         min = 0;
         hou = 0;
+        timeLeft = _timer;
         startime = true;
         timeupfunction = (GamePlay)FindObjectOfType(typeof(GamePlay));
         Timer = gameObject.GetComponent<Text>();
@@ -50,7 +51,7 @@ public class timer : MonoBehaviour
             {
 
 
-                // This runs on every frame while the time is at or below zero, not once.
+                // getMoreTimePanel ends the run, so this runs once and the count stops.
                 timeupfunction.getMoreTimePanel();
               
 
@@ -60,8 +61,7 @@ public class timer : MonoBehaviour
         
         if (startime)
         {
-            // sec only decreases, so the minute and hour roll-overs below are never reached.
-            sec -= Time.deltaTime;
+            sec += Time.deltaTime;
             if (Mathf.Floor(sec) >= 60f)
             {
                 sec = 0f;
