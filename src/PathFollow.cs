@@ -29,11 +29,9 @@ public class PathFollow : MonoBehaviour {
         for (int i = 0; i < path.childCount; i++)
         {
 
-            // Hiding stops at the first child without a Renderer, so waypoints after it stay
-            // visible.
             if (!path.GetChild(i).GetComponent<Renderer>())
             {
-                return;
+                continue;
             }
             path.GetChild(i).GetComponent<Renderer>().enabled = false;
             
