@@ -81,11 +81,7 @@ public class VehicleTests : SceneTest
     [Fact]
     public void Swap_locks_above_five()
     {
-        Play(2.1f);
-        scene.control.carControlChange();
-
-        scene.player.transform.position = new Vector3(0, 6, 0);
-        Play(3.2f);
+        FlyAboveFive();
         Assert.False(scene.swap.interactable);
         scene.player.transform.position = new Vector3(0, 4, 0);
         Play(0.2f);
@@ -97,11 +93,7 @@ public class VehicleTests : SceneTest
     [Fact]
     public void Swap_refused_while_locked()
     {
-        Play(2.1f);
-        scene.control.carControlChange();
-        scene.player.transform.position = new Vector3(0, 6, 0);
-        Play(3.2f);
-
+        FlyAboveFive();
         scene.control.carControlChange();
         AssertMode(plane: true, (10f, 0.02f, 0.09f));
     }
@@ -119,6 +111,14 @@ public class VehicleTests : SceneTest
         scene.control.SliderUpdate();
         Play(0.2f);
         AssertNeedle(-135);
+    }
+
+    void FlyAboveFive()
+    {
+        Play(2.1f);
+        scene.control.carControlChange();
+        scene.player.transform.position = new Vector3(0, 6, 0);
+        Play(3.2f);
     }
 
     void AssertMode(bool plane, (float mass, float drag, float angularDrag) body)

@@ -29,25 +29,23 @@ namespace UnityStandardAssets.Vehicles.Aeroplane
 
         void Update()
         {
-            GetComponent<AeroplaneController>().Move(_Roll, _pitch, _Throttle, _AirBrakes);
+            GetComponent<AeroplaneController>().Move(_pitch, _Throttle);
         }
     }
 
-    /// <summary>Keeps what it is handed; the host moves the plane, so Altitude is its height.</summary>
+    /// <summary>
+    /// Keeps the pitch and throttle it is handed; the host moves the plane, so Altitude is its height.
+    /// </summary>
     public class AeroplaneController : MonoBehaviour
     {
-        public float RollInput { get; private set; }
         public float PitchInput { get; private set; }
         public float Throttle { get; private set; }
-        public bool AirBrakes { get; private set; }
         public float Altitude => transform.position.y;
 
-        public void Move(float roll, float pitch, float throttle, bool airBrakes)
+        public void Move(float pitch, float throttle)
         {
-            RollInput = roll;
             PitchInput = pitch;
             Throttle = System.Math.Clamp(throttle, 0, 1);
-            AirBrakes = airBrakes;
         }
     }
 }
