@@ -1,3 +1,4 @@
+// On the player's vehicle: shows the car's own objects in car mode and hides them in plane mode.
 using UnityEngine;
 
 public class CarGameplay : MonoBehaviour {

@@ -1,3 +1,4 @@
+// The car chosen for play, read by the upgrade shop.
 using UnityEngine;
 
 public class CarSelection : MonoBehaviour {

@@ -1,3 +1,4 @@
+// The level's run: the player's vehicle, the time mode, and the more-time panel when the time is up.
 using UnityEngine;
 
 public class GamePlay : MonoBehaviour {

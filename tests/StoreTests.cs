@@ -1,3 +1,4 @@
+// Job 6: the upgrade shop.
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;

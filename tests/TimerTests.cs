@@ -1,3 +1,4 @@
+// Job 7: the level timer.
 using Xunit;
 
 public class TimerTests : SceneTest
