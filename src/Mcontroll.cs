@@ -43,9 +43,8 @@ public class Mcontroll : MonoBehaviour {
 
     void Start()
     {
-        // Vehicle components are looked up after 2 s; control handlers called before then touch
-        // null references.
-        Invoke("LoadScriptassets",2f);
+        // Vehicle components are looked up at once, so the control handlers can use them from the start.
+        LoadScriptassets();
         // Altitude checks start at 5 s, after LoadScriptassets has run.
         InvokeRepeating("CheckHight",5f,0.2f);
         InvokeRepeating("updateSpeedoMeter", 3f, 0.1f);
@@ -150,8 +149,8 @@ public class Mcontroll : MonoBehaviour {
     {
         if (carControlMode)
         {
-            // In car mode releasing the pedal leaves a small negative handbrake value, which also
-            // counts as air brakes being on in plane mode.
+            // In car mode releasing the pedal leaves a small negative handbrake value; only a
+            // positive value counts as air brakes being on in plane mode.
             handbrake_value = -0.001f;
 
         }
@@ -278,7 +277,7 @@ public class Mcontroll : MonoBehaviour {
 			aeroPlaneUserController._Roll = steerangle;
 			aeroPlaneUserController._Throttle = throttle;
 			aeroPlaneUserController._pitch = pitch;
-			if (handbrake_value!=0) 
+			if (handbrake_value>0) 
 
 				aeroPlaneUserController._AirBrakes = true;
 			
@@ -297,7 +296,7 @@ public class Mcontroll : MonoBehaviour {
 
             // The needle turns -180 degrees per unit of carUserController.v, so a value of 0.5
             // points it at -90 degrees.
-            Quaternion quart = Quaternion.Euler(speedoMeter.GetComponent<RectTransform>().rotation.x, 0f, -180f * (carUserController.v));
+            Quaternion quart = Quaternion.Euler(speedoMeter.GetComponent<RectTransform>().rotation.eulerAngles.x, 0f, -180f * (carUserController.v));
             // The Slerp factor grows with Time.time and passes 1 after 20 s, after which the
             // needle snaps straight to its target.
             speedoMeter.transform.rotation = Quaternion.Slerp(speedoMeter.GetComponent<RectTransform>().rotation, quart, Time.time * 0.05f);
@@ -305,7 +304,7 @@ public class Mcontroll : MonoBehaviour {
         else
         {
             // In plane mode full throttle, 1, turns the needle to -270 degrees.
-            Quaternion quart = Quaternion.Euler(speedoMeter.GetComponent<RectTransform>().rotation.x, 0f, -270f * (aeroPlaneController.Throttle));
+            Quaternion quart = Quaternion.Euler(speedoMeter.GetComponent<RectTransform>().rotation.eulerAngles.x, 0f, -270f * (aeroPlaneController.Throttle));
             speedoMeter.transform.rotation = Quaternion.Slerp(speedoMeter.GetComponent<RectTransform>().rotation,quart , Time.time * 0.05f);
         }
 

@@ -50,13 +50,14 @@ public class VehicleTests : SceneTest
     {
         var user = scene.player.GetComponent<AeroplaneUserControl4Axis>();
         Play(2.1f);
+        scene.control.AccUp(null);
         scene.control.carControlChange();
 
         scene.throttle.value = 0.6f;
         scene.control.SliderUpdate();
         scene.joystick.Move(new Vector2(-0.5f, 0.3f));
         Play(0.02f);
-        Assert.Equal((0.6f, -0.5f, 0.3f), (user._Throttle, user._Roll, user._pitch));
+        Assert.Equal((0.6f, -0.5f, 0.3f, false), (user._Throttle, user._Roll, user._pitch, user._AirBrakes));
         Assert.Equal(0.6f, scene.player.GetComponent<AeroplaneController>().Throttle);
         scene.joystick.Release();
         Assert.Equal((0f, 0f), (user._Roll, user._pitch));

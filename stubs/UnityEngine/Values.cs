@@ -72,6 +72,14 @@ namespace UnityEngine
         public static Quaternion Euler(float x, float y, float z) =>
             From(N.Quaternion.CreateFromYawPitchRoll(y * Radians, x * Radians, z * Radians));
 
+        /// <summary>The Euler angles, 0 to 360 degrees, that Euler turns back into this rotation.</summary>
+        public Vector3 eulerAngles => new Vector3(
+            Degrees(System.MathF.Asin(System.Math.Clamp(2 * (w * x - y * z), -1, 1))),
+            Degrees(System.MathF.Atan2(2 * (w * y + x * z), 1 - 2 * (x * x + y * y))),
+            Degrees(System.MathF.Atan2(2 * (w * z + x * y), 1 - 2 * (x * x + z * z))));
+
+        static float Degrees(float radians) => (radians / Radians % 360 + 360) % 360;
+
         public static Quaternion Slerp(Quaternion a, Quaternion b, float t) =>
             From(N.Quaternion.Slerp(new N.Quaternion(a.x, a.y, a.z, a.w), new N.Quaternion(b.x, b.y, b.z, b.w), System.Math.Clamp(t, 0, 1)));
 
