@@ -1,4 +1,4 @@
-// Jobs 8 to 12: traffic path, ad banner, animated and scrolling textures, FPS readout.
+// Traffic path, ad banner, animated and scrolling textures, FPS readout.
 using System;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Job 6: the upgrade shop.
+// The upgrade shop.
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;

@@ -1,4 +1,4 @@
-// Job 7: the level timer.
+// The level timer.
 using Xunit;
 
 public class TimerTests : SceneTest

@@ -1,4 +1,4 @@
-// Jobs 1 to 5: drive, fly, swap car and plane, the swap lock and the speedometer.
+// Drive, fly, swap car and plane, the swap lock and the speedometer.
 using System;
 using UnityEngine;
 using UnityStandardAssets.Vehicles.Aeroplane;
