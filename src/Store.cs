@@ -78,15 +78,14 @@ public class Store : MonoBehaviour {
     /// Handles a click on a shop button whose name is "&lt;kind&gt;_&lt;number&gt;", for example
     /// "shope_2"; a name without an underscore or a non-numeric second part throws here.
     /// </summary>
-    public void Mall(BaseEventData bad)
+    public void Mall(BaseEventData eventData)
 	{
-		if (bad.selectedObject == null) return;
-		string NewobjName = bad.selectedObject.name;
+		if (eventData.selectedObject == null) return;
 
-		string[] objName = NewobjName.Split('_');
+		string[] nameParts = eventData.selectedObject.name.Split('_');
 
-		int itemNumber = int.Parse(objName[1]);
-		if (objName[0] == "shope") 
+		int itemNumber = int.Parse(nameParts[1]);
+		if (nameParts[0] == "shope") 
 		{
 			currentShope = itemNumber;
                 currentItemLevel[currentShope-1].value = PlayerPrefs.GetInt(currentPlayer+"_shope_"+currentShope+"_"+1);
@@ -113,7 +112,7 @@ public class Store : MonoBehaviour {
                 }
 
 
-		} else if (objName [0] == "shopeItem") {
+		} else if (nameParts [0] == "shopeItem") {
 			currentItem = itemNumber;
                 currentItemLevel[currentShope - 1].value = PlayerPrefs.GetInt(currentPlayer+"_shope_"+currentShope+"_"+ currentItem);
 
