@@ -296,16 +296,16 @@ public class Mcontroll : MonoBehaviour {
 
             // The needle turns -180 degrees per unit of carUserController.v, so a value of 0.5
             // points it at -90 degrees.
-            Quaternion quart = Quaternion.Euler(speedoMeter.GetComponent<RectTransform>().rotation.eulerAngles.x, 0f, -180f * (carUserController.v));
+            Quaternion quart = Quaternion.Euler(speedoMeter.rotation.eulerAngles.x, 0f, -180f * (carUserController.v));
             // The Slerp factor grows with Time.time and passes 1 after 20 s, after which the
             // needle snaps straight to its target.
-            speedoMeter.transform.rotation = Quaternion.Slerp(speedoMeter.GetComponent<RectTransform>().rotation, quart, Time.time * 0.05f);
+            speedoMeter.rotation = Quaternion.Slerp(speedoMeter.rotation, quart, Time.time * 0.05f);
         }
         else
         {
             // In plane mode full throttle, 1, turns the needle to -270 degrees.
-            Quaternion quart = Quaternion.Euler(speedoMeter.GetComponent<RectTransform>().rotation.eulerAngles.x, 0f, -270f * (aeroPlaneController.Throttle));
-            speedoMeter.transform.rotation = Quaternion.Slerp(speedoMeter.GetComponent<RectTransform>().rotation,quart , Time.time * 0.05f);
+            Quaternion quart = Quaternion.Euler(speedoMeter.rotation.eulerAngles.x, 0f, -270f * (aeroPlaneController.Throttle));
+            speedoMeter.rotation = Quaternion.Slerp(speedoMeter.rotation,quart , Time.time * 0.05f);
         }
 
     }
